@@ -25,8 +25,7 @@ namespace Melmedex.Artemis.Rules.Core
                 {
                     // Results hold only successful calls, so their count equals the function count
                     // minus the error count.
-                    R result = function.Invoke(arg);
-                    results.Add(result);
+                    results.Add(function.Invoke(arg));
                 }
                 catch (Exception ex)
                 {
